@@ -29,8 +29,11 @@ namespace RoundMenu
         protected override Size MeasureOverride(Size availableSize)
         {
             // Grows by 50 for every full four children, so 0 to 3 items give 30, and 4 to 7 items
-            // give 80.
+            // give 80. Several rings need at least twice the outer radius 15·n, as ring 1 takes two
+            // entries and each later ring four, so 3 items on two rings need 60.
             double dimention = 30 + (this.InternalChildren.Count / 4) * 50;
+            if (IsMultiTrack)
+                dimention = Math.Max(dimention, 30 * (1 + (this.InternalChildren.Count + 1) / 4));
             return new Size(dimention, dimention);
         }
 
@@ -181,14 +184,17 @@ namespace RoundMenu
                     var child = this.InternalChildren[i];
                     // Every child must be a CustomMenuItem, otherwise the next line throws.
                     var item = child as CustomMenuItem;
+                    (item.Parent as ContextMenu).Opened -= new RoutedEventHandler(RoundPanel_Opened);
+                    (item.Parent as ContextMenu).Opened += new RoutedEventHandler(RoundPanel_Opened);
+                    (item.Parent as ContextMenu).Closed -= new RoutedEventHandler(RoundPanel_Closed);
+                    (item.Parent as ContextMenu).Closed += new RoutedEventHandler(RoundPanel_Closed);
                     // add row mouse event on the internal children.
                     item.MouseEvent -= new EventHandler<MouseEventArgs>(menuItem_MouseEvent);
                     item.MouseEvent += new EventHandler<MouseEventArgs>(menuItem_MouseEvent);
 
-                    // A lone entry on a ring spans 0 to 359, which needs the large-arc flag. Pairs
-                    // from a previous ring keep whatever flag they already had.
-                    if (angles.Count == 2)
-                        item.IsLargeArc = true;
+                    // A lone entry on a ring spans 0 to 359, which needs the large-arc flag; every
+                    // other entry spans less than 180 degrees and needs it cleared.
+                    item.IsLargeArc = angles.Count == 2;
 
                     int startAngle = angles[k];
                     int endAngle = angles[k + 1];
