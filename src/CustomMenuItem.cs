@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using System.Runtime.CompilerServices;
 using System.Globalization;
 
 namespace RoundMenu
@@ -32,7 +31,7 @@ namespace RoundMenu
         {
             base.OnMouseLeftButtonDown(e);
             (this.Parent as ContextMenu).IsOpen = false;
-            this.RaiseEvent(new RoutedEventArgs(System.Windows.Controls.MenuItem.ClickEvent));
+            this.RaiseEvent(new RoutedEventArgs(MenuItem.ClickEvent));
         }
 
         protected override void OnMouseEnter(System.Windows.Input.MouseEventArgs e)
@@ -185,7 +184,7 @@ namespace RoundMenu
 
                 FormattedText formattedText = new FormattedText(text[i++].ToString(),
                    CultureInfo.GetCultureInfo("en-us"),
-                   System.Windows.FlowDirection.LeftToRight,
+                   FlowDirection.LeftToRight,
                    new Typeface(this.FontFamily,this.FontStyle,this.FontWeight,this.FontStretch),
                    this.FontSize,
                    this.Foreground);

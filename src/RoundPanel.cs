@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using System.Runtime.CompilerServices;
 
 namespace RoundMenu
 {
@@ -14,8 +13,8 @@ namespace RoundMenu
     /// </summary>
     public class RoundPanel : Panel
     {
-        public static readonly System.Windows.DependencyProperty IsMultiTrackProperty =
-            System.Windows.DependencyProperty.Register("IsMultiTrack",typeof(bool),typeof(RoundPanel),new UIPropertyMetadata(false));
+        public static readonly DependencyProperty IsMultiTrackProperty =
+            DependencyProperty.Register("IsMultiTrack",typeof(bool),typeof(RoundPanel),new UIPropertyMetadata(false));
 
         /// <summary>
         /// Reprsents wether the RoundPanel is a mutlitrack or not.
