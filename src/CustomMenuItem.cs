@@ -129,13 +129,13 @@ namespace RoundMenu
             var path = new PathFigure() { IsClosed = false, IsFilled = false };
 
             path.StartPoint = new Point(StartX, StartY);
-            var ArcSegment = new ArcSegment();
-            ArcSegment.IsLargeArc = IsLargeArc;
-            ArcSegment.Size = new Size(Hyp, Hyp);
-            ArcSegment.SweepDirection = SweepDirection.Clockwise;
-            ArcSegment.RotationAngle = 0;
-            ArcSegment.Point = new Point(X, Y);
-            path.Segments.Add(ArcSegment);
+            var arcSegment = new ArcSegment();
+            arcSegment.IsLargeArc = IsLargeArc;
+            arcSegment.Size = new Size(Hyp, Hyp);
+            arcSegment.SweepDirection = SweepDirection.Clockwise;
+            arcSegment.RotationAngle = 0;
+            arcSegment.Point = new Point(X, Y);
+            path.Segments.Add(arcSegment);
             pathGeometry.Figures.Add(path);
            
             // draw custom single element.

@@ -30,10 +30,10 @@ namespace RoundMenu
             // Grows by 50 for every full four children, so 0 to 3 items give 30, and 4 to 7 items
             // give 80. Several rings need at least twice the outer radius 15·n, as ring 1 takes two
             // entries and each later ring four, so 3 items on two rings need 60.
-            double dimention = 30 + (this.InternalChildren.Count / 4) * 50;
+            double dimension = 30 + (this.InternalChildren.Count / 4) * 50;
             if (IsMultiTrack)
-                dimention = Math.Max(dimention, 30 * (1 + (this.InternalChildren.Count + 1) / 4));
-            return new Size(dimention, dimention);
+                dimension = Math.Max(dimension, 30 * (1 + (this.InternalChildren.Count + 1) / 4));
+            return new Size(dimension, dimension);
         }
 
 
@@ -165,20 +165,20 @@ namespace RoundMenu
         private void DrawForMultiTrack(double midX, double midY)
         {
             List<int> angles = new List<int>();
-            int k = 0;
+            int angleIndex = 0;
             double hyp = 0;
             int track = 1;
-            int j = 0, m = 0;
-            while (m < this.InternalChildren.Count)
+            int remaining = 0, first = 0;
+            while (first < this.InternalChildren.Count)
             {
                 hyp = 15 * track;
                 int maxAllowedElements = GetMaximumAllowedElements(track);
-                int r = m + maxAllowedElements;
-                j = this.InternalChildren.Count - m;
-                angles = GetAngles(track, j);
-                k = 0;
+                int end = first + maxAllowedElements;
+                remaining = this.InternalChildren.Count - first;
+                angles = GetAngles(track, remaining);
+                angleIndex = 0;
 
-                for (int i = m; i < r && i < this.InternalChildren.Count; i++)
+                for (int i = first; i < end && i < this.InternalChildren.Count; i++)
                 {
                     var child = this.InternalChildren[i];
                     // Every child must be a CustomMenuItem, otherwise the next line throws.
@@ -195,8 +195,8 @@ namespace RoundMenu
                     // other entry spans less than 180 degrees and needs it cleared.
                     item.IsLargeArc = angles.Count == 2;
 
-                    int startAngle = angles[k];
-                    int endAngle = angles[k + 1];
+                    int startAngle = angles[angleIndex];
+                    int endAngle = angles[angleIndex + 1];
                     item.StartAngle = startAngle;
                     item.EndAngle = endAngle;
                     item.MidX = midX;
@@ -211,11 +211,11 @@ namespace RoundMenu
                     item.X = xx;
                     item.Y = yy;
 
-                    k += 2;
+                    angleIndex += 2;
 
                     child.Arrange(new Rect(new Point(0, 0), child.DesiredSize));
                 }
-                m = r;
+                first = end;
                 track++;
             }
 
@@ -234,7 +234,7 @@ namespace RoundMenu
             int startAngle = 0;
             int hyp = 15 * (this.InternalChildren.Count / 4 + 1);
             // Only a single entry spans more than 180 degrees.
-            bool IsLargArc = (this.InternalChildren.Count == 1) ? true : false;
+            bool isLargeArc = this.InternalChildren.Count == 1;
             int space = 360 / this.InternalChildren.Count;
 
             for (int i = 0; i < this.InternalChildren.Count; i++)
@@ -248,20 +248,19 @@ namespace RoundMenu
                 // add row mouse event on the internal children.
                 item.MouseEvent -= new EventHandler<MouseEventArgs>(menuItem_MouseEvent);
                 item.MouseEvent += new EventHandler<MouseEventArgs>(menuItem_MouseEvent);
-                item.IsLargeArc = IsLargArc;
-                var start = startAngle;
-                var end = startAngle + (space-2);
-                item.StartAngle = start;
-                item.EndAngle = end;
+                item.IsLargeArc = isLargeArc;
+                var endAngle = startAngle + (space-2);
+                item.StartAngle = startAngle;
+                item.EndAngle = endAngle;
                 item.MidX = midX;
                 item.MidY = midY;
                 item.Hyp = hyp;
-                var x = midX + Math.Cos(DegToRad(start)) * hyp;
-                var y = midY + Math.Sin(DegToRad(start)) * hyp;
+                var x = midX + Math.Cos(DegToRad(startAngle)) * hyp;
+                var y = midY + Math.Sin(DegToRad(startAngle)) * hyp;
                 item.StartX = x;
                 item.StartY = y;
-                var xx = midX + Math.Cos(DegToRad(end)) * hyp;
-                var yy = midY + Math.Sin(DegToRad(end)) * hyp;
+                var xx = midX + Math.Cos(DegToRad(endAngle)) * hyp;
+                var yy = midY + Math.Sin(DegToRad(endAngle)) * hyp;
                 item.X = xx;
                 item.Y = yy;
 
